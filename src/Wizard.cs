@@ -31,6 +31,8 @@ namespace Dalrivex.LicenseKeyRegisterWizard
                 new UnregisterKeysNode(),
                 new ChooseProductsForWebRequestNode(),
                 new EnterEmailAndPasswordNode(),
+                new ChooseLicenseNode(),
+                new RequestResultsNode(),
                 new SaveToLicFilesNode(),
                 new ChooseProductsForSaveToLicFiles(),
                 new ChoosePathForLicFilesNode() };

@@ -118,6 +118,7 @@ namespace Dalrivex.LicenseKeyRegisterWizard.Tests
             Click("_nextButton");
 
             Assert.Single(Messages);
+            Assert.DoesNotContain("Unexpected", Messages[0]);
             Assert.Equal(NodeId.ChooseAction, Current);
         }
 
