@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 using Dalrivex.LicenseKeyRegisterWizard.com.dalrivex.www;
 
 namespace Dalrivex.LicenseKeyRegisterWizard
@@ -29,39 +29,20 @@ namespace Dalrivex.LicenseKeyRegisterWizard
 
         public override void GoToNext()
         {
-            try
+            List<ProductInfo> licensedProducts = new List<ProductInfo>();
+            for (int i = 0; i < Context.SelectedProducts.Length; i++)
             {
-                for (int i = 0; i < Context.SelectedProducts.Length; i++)
+                LicenseKey license = GetChosenLicense(i);
+                if (license != null)
                 {
-                    LicenseKey license = GetChosenLicense(i);
-                    if (license != null)
-                    {
-                        ProductInfo product = Context.SelectedProducts[i];
-                        product.LicenseKey = license.Key;
-                        product.WriteLicenseKey();
-                        product.ReadLicenseKey();
-                    }
+                    Context.SelectedProducts[i].LicenseKey = license.Key;
+                    licensedProducts.Add(Context.SelectedProducts[i]);
                 }
             }
-            catch (PopupException x)
-            {
-                Context.ShowErrorMessage(x.Message, _page);
-            }
-            catch (Exception x)
-            {
-                Context.ShowErrorMessage(String.Format("Unexpected error occurred. {0}", x.Message), _page);
-            }
-            finally
-            {
-                if (Context.RunInInstallerMode)
-                {
-                    Context.Wizard.Close();
-                }
-                else
-                {
-                    Context.Wizard.Nodes[NodeId.ChooseAction].Activate();
-                }
-            }
+
+            // Registers the chosen keys and finishes as the manual input's confirmation does.
+            Context.SelectedProducts = licensedProducts.ToArray();
+            Context.Wizard.Nodes[NodeId.ManualKeysInputConfirmation].GoToNext();
         }
 
         public override void GoToPrevious()
