@@ -26,7 +26,7 @@ namespace Dalrivex.LicenseKeyRegisterWizard
         {
             // Resets the selection to all products before any branch, so a selection left over
             // from an earlier action does not carry over.
-            Context.SelectedProducts = Context.Products.toArray();
+            Context.SelectedProducts = Context.Products.ToArray();
 
             // Indexes 0 to 4 must match the order of the actions offered by the page; any other
             // value throws.

@@ -35,7 +35,7 @@ namespace Dalrivex.LicenseKeyRegisterWizard
             return _products.GetEnumerator();
         }
 
-        public ProductInfo[] toArray()
+        public ProductInfo[] ToArray()
         {
             return _products.ToArray();
         }

@@ -76,7 +76,7 @@ namespace Dalrivex.LicenseKeyRegisterWizard.Tests
         public void ChooseLicense_AsksForEachProductWithSeveralLicensesAndRegistersTheChosenKeys()
         {
             Start();
-            Context.SelectedProducts = Context.Products.toArray();
+            Context.SelectedProducts = Context.Products.ToArray();
             Context.RequestResults = new[] { Answer("", "A1", "A2"), Answer("", "B1"), Answer("Refused.") };
             Context.SelectedLicenses = new int[3];
             Context.RequestResultIndex = 0;

@@ -73,7 +73,7 @@ namespace Dalrivex.LicenseKeyRegisterWizard.Tests
 
         protected ProductInfo Product(int index)
         {
-            return Context.Products.toArray()[index];
+            return Context.Products.ToArray()[index];
         }
 
         protected void Register(ProductInfo product, string key)
