@@ -12,7 +12,7 @@ namespace Dalrivex.LicenseKeyRegisterWizard
 		public override void Activate()
 		{
 			// Refill on every activation so only products registered at that moment are offered.
-			_page.FilteredFill(Context.Products, new ChooseProductsPage.FilterPredicate(this.FilterUnregisteredProducts));
+			_page.FilteredFill(Context.Products, new ChooseProductsPage.FilterPredicate(this.FilterRegisteredProducts));
 
 			if (_page.ProductCount > 0)
 			{
@@ -38,9 +38,9 @@ namespace Dalrivex.LicenseKeyRegisterWizard
 		}
 
 		/// <summary>
-		/// Despite its name, keeps registered products, since only those can be unregistered.
+		/// Keeps registered products, since only those can be unregistered.
 		/// </summary>
-		private bool FilterUnregisteredProducts(ProductInfo pi)
+		private bool FilterRegisteredProducts(ProductInfo pi)
 		{
 			return pi.IsRegistered;
 		}
