@@ -14,7 +14,7 @@ namespace Dalrivex.LicenseKeyRegisterWizard
 		{
 			base.Activate();
 
-			bool somethingSuccessfullyRegistered = false;
+			bool somethingSuccessfullySaved = false;
 			try
 			{
 				StringBuilder messageBuilder = new StringBuilder("License keys for following products have been saved into files:\n");
@@ -24,11 +24,11 @@ namespace Dalrivex.LicenseKeyRegisterWizard
 					if (productInfo.SaveKeyToLicFile())
 					{
 						messageBuilder.AppendFormat("     {0}\n", productInfo.Name);
-						somethingSuccessfullyRegistered = true;
+						somethingSuccessfullySaved = true;
 					}
 				}
 
-				if (somethingSuccessfullyRegistered)
+				if (somethingSuccessfullySaved)
 				{
 					Context.ShowInformationMessage(messageBuilder.ToString(), null);
 				}
